@@ -1,0 +1,6 @@
+// Stand-in for Unity UI's Image.
+namespace UnityEngine.UI {
+    public class Image : Component {
+        public Material material;
+    }
+}
