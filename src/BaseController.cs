@@ -16,7 +16,7 @@ public class BaseController : MonoBehaviour {
     }
 
     protected virtual void Start() {
-
+        StartCoroutine(SavePrefs());
     }
     /// <summary>
     /// Writes PlayerPrefs to disk every 5 seconds for as long as the coroutine runs.
