@@ -41,9 +41,9 @@ class Program {
         Console.WriteLine("-- " + step);
         Console.WriteLine("TQWZ game-over panel " + Open(scene.gameOverPanel) + ", TYT relive panel " + Open(scene.relivePanel));
         Console.WriteLine("  TQWZ free revive " + Free(scene.tqwzFree, scene.tqwzFree.imageLoading, scene.tqwzFree.textContent));
-        Console.WriteLine("  TQWZ paid revive " + Paid(scene.tqwzPaid, scene.tqwzPaid.textContent, scene.tqwzPaid.textCoins));
+        Console.WriteLine("  TQWZ paid revive " + Describe(scene.tqwzPaid, scene.tqwzPaid.textContent, scene.tqwzPaid.textCoins));
         Console.WriteLine("  TYT free revive " + Free(scene.tytFree, scene.tytFree.imageLoading, scene.tytFree.textContent));
-        Console.WriteLine("  TYT paid revive " + Paid(scene.tytPaid, scene.tytPaid.textContent, scene.tytPaid.textCoins));
+        Console.WriteLine("  TYT paid revive " + Describe(scene.tytPaid, scene.tytPaid.textContent, scene.tytPaid.textCoins));
         Console.WriteLine("Tip panel " + Open(scene.tip.gameObject) + ": " + scene.tip.textTitle.text + " " + scene.tip.textContent.text);
         Console.WriteLine("Coins " + CoinEntity.Instance.coin + ", price " + ReliveData.reliveCoin * ReliveData.reliveTime);
     }
@@ -53,11 +53,11 @@ class Program {
     }
 
     static string Free(Component script, Image spinner, Text content) {
-        return Paid(script, content, null) + (script.GetComponent<Image>().material != null ? ", video look" : "")
+        return Describe(script, content, null) + (script.GetComponent<Image>().material != null ? ", video look" : "")
             + (spinner.gameObject.activeInHierarchy ? ", spinner at " + spinner.transform.localEulerAngles.z : "");
     }
 
-    static string Paid(Component script, Text content, Text coins) {
+    static string Describe(Component script, Text content, Text coins) {
         var button = script.GetComponent<Button>();
         return (!button.gameObject.activeInHierarchy ? "hidden" : button.interactable ? "enabled" : "disabled")
             + ", \"" + content.text + "\"" + (coins != null ? ", balance " + coins.text : "");
